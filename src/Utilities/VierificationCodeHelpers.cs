@@ -31,7 +31,7 @@ namespace QUASAVEL.Api.Framework.Utilities
                             // The colour and typeface are picked again for every character, so
                             // glyphs in one code vary in style.
                             imagePaint.Color=random.GetRandom(colors);
-                            imagePaint.Typeface = SKTypeface.FromFamilyName(random.GetRandom(fonts),SKFontStyleWeight.Bold,20, SKFontStyleSlant.Italic);
+                            imagePaint.Typeface = SKTypeface.FromFamilyName(random.GetRandom(fonts),(int)SKFontStyleWeight.Bold,20, SKFontStyleSlant.Italic);
                             // Characters step 16 pixels while the width allows 18, so the last
                             // glyph of four starts at x 48 and leaves a margin. The baseline of 22
                             // keeps 20-pixel text inside the 32-pixel height.
