@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using QUASAVEL.Api.Framework.Utilities;
 using SkiaSharp;
 using Xunit;
@@ -16,6 +17,15 @@ namespace QUASAVEL.Api.Framework.Tests
             using var bitmap = SKBitmap.Decode(png);
             Assert.Equal(54, bitmap.Width);
             Assert.Equal(32, bitmap.Height);
+        }
+
+        [Fact]
+        public void CreateBase64ImageDrawsInterferenceLinesBesideTheNoisePoints()
+        {
+            using var bitmap = SKBitmap.Decode(Convert.FromBase64String(VierificationCodeHelpers.CreateBase64Image("    ")));
+
+            // A blank code leaves only the 100 noise points, at most 100 pixels, and the two curves.
+            Assert.True(bitmap.Pixels.Count(p => p != SKColors.White) > 100);
         }
 
         [Fact]

@@ -44,10 +44,10 @@ namespace QUASAVEL.Api.Framework.Utilities
                         for (int i = 0; i < 2; i++)
                         {
                             //绘制干扰线
-                            var point1 = new SKPoint(0, 0);
-                            var point2 = new SKPoint(  0,  0);
-                            var point3 = new SKPoint(0, 0);
-                            var point4 = new SKPoint(  0,  0);
+                            var point1 = new SKPoint(random.Next(bitmap.Width), random.Next(bitmap.Height));
+                            var point2 = new SKPoint(random.Next(bitmap.Width), random.Next(bitmap.Height));
+                            var point3 = new SKPoint(random.Next(bitmap.Width), random.Next(bitmap.Height));
+                            var point4 = new SKPoint(random.Next(bitmap.Width), random.Next(bitmap.Height));
                             var points =new[]{  point1,  point2,  point3,  point4,};
                             using (var imagePaint1 = new SKPaint())
                             {
