@@ -49,17 +49,17 @@ namespace QUASAVEL.Api.Framework.Utilities
                             var point3 = new SKPoint(random.Next(bitmap.Width), random.Next(bitmap.Height));
                             var point4 = new SKPoint(random.Next(bitmap.Width), random.Next(bitmap.Height));
                             var points =new[]{  point1,  point2,  point3,  point4,};
-                            using (var imagePaint1 = new SKPaint())
+                            using (var linePaint = new SKPaint())
                             {
                                 // Each interference line gets its own stroke paint so it does not
                                 // inherit the text fill settings.
-                                imagePaint1.Color=random.GetRandom(colors);
-                                imagePaint1.Style = SKPaintStyle.Stroke;
+                                linePaint.Color=random.GetRandom(colors);
+                                linePaint.Style = SKPaintStyle.Stroke;
                                 using (SKPath path = new SKPath())
                                 {
                                     path.MoveTo(points[0]);
                                     path.CubicTo(points[1], points[2], points[3]);
-                                    canvas.DrawPath(path, imagePaint1);
+                                    canvas.DrawPath(path, linePaint);
                                 }
                             }
                         }
