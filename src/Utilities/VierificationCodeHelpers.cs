@@ -48,7 +48,6 @@ namespace QUASAVEL.Api.Framework.Utilities
                             var point2 = new SKPoint(random.Next(bitmap.Width), random.Next(bitmap.Height));
                             var point3 = new SKPoint(random.Next(bitmap.Width), random.Next(bitmap.Height));
                             var point4 = new SKPoint(random.Next(bitmap.Width), random.Next(bitmap.Height));
-                            var points =new[]{  point1,  point2,  point3,  point4,};
                             using (var linePaint = new SKPaint())
                             {
                                 // Each interference line gets its own stroke paint so it does not
@@ -57,8 +56,8 @@ namespace QUASAVEL.Api.Framework.Utilities
                                 linePaint.Style = SKPaintStyle.Stroke;
                                 using (SKPath path = new SKPath())
                                 {
-                                    path.MoveTo(points[0]);
-                                    path.CubicTo(points[1], points[2], points[3]);
+                                    path.MoveTo(point1);
+                                    path.CubicTo(point2, point3, point4);
                                     canvas.DrawPath(path, linePaint);
                                 }
                             }
