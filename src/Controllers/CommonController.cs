@@ -43,9 +43,9 @@ namespace QUASAVEL.Api.Framework.Controllers
             };
             // The code is cached under the returned uuid as a string; the client must send that
             // uuid back. The entry expires after 300 seconds.
-            ICache _cache = EngineContext.Current.Resolve<ICache>();
+            ICache cache = EngineContext.Current.Resolve<ICache>();
             //缓存
-            _cache.Set(info.uuid.ToString(), code, 300); // 单位为秒
+            cache.Set(info.uuid.ToString(), code, 300); // 单位为秒
             result.Code = StateCode.Success;
             result.Data = info;
             return result;
